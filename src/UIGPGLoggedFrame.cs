@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class UIGPGLoggedFrame : MonoBehaviour {
+
+	public void AuthenticationCompleted(bool result) {
+
+		gameObject.SetActive (result);
+	}
+
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI; //required for UI Text and build settings
+
+public class UITimer : MonoBehaviour {
+
+    /// <summary>
+    /// Static, so the counter is shared by every UITimer instance.
+    /// </summary>
+    static int UpdateCounter = 0;
+    Text textTimer;
+
+    void Start()
+	{
+		Common.GameTime = 0;
+		textTimer = GetComponentInChildren<Text>();
+	}
+
+	void Update()
+	{
+
+        if(textTimer == null) {
+            return;
+        }
+
+	    UpdateCounter++;
+		Common.GameTime += Time.deltaTime;
+
+		// Time accumulates every frame, but the text is rebuilt only every fifth frame.
+		if(UpdateCounter < 5) return;
+
+		UpdateCounter = 0;
+		
+		int minutes = (int)(Common.GameTime / 60);
+		float seconds = (Common.GameTime % 60);
+
+        // Seconds are a float, so the 00 format rounds them; 59.6 seconds shows as 60.
+        textTimer.text = string.Format("{0:00} : {1:00}", minutes, seconds);
+
+	}
+
+}

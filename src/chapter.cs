@@ -1,0 +1,15 @@
+using UnityEngine;
+using DoozyUI;
+
+/// <summary>
+/// Component holding a numeric chapter id.
+/// </summary>
+class Chapter : MonoBehaviour
+{
+    public int chapterID;
+
+    public void ChapterStart()
+    {
+        Chapter chapter = gameObject.GetComponentInChildren<Chapter>();
+    }
+}
