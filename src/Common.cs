@@ -272,6 +272,7 @@ public static class Common
         SNOWMAN = -2,
         SNOWFLAKE = -3,
         BELL = -4,
+        LYRA = -5,
 
         TUTORIAL = 84
     };

@@ -18,7 +18,7 @@ public class CustomMessage: MonoBehaviour {
     public Button Button2;
     public string DoActionURL;
 
-    private string MessageURL = "https://messages.example/sunwars/message.txt";
+    public string MessageURL = "https://messages.example/sunwars/message.txt";
     private WWW www;
 
     // Use this for initialization

@@ -433,7 +433,7 @@ using System;
 		
 		private void EnableMultiplayer(bool value)
 		{
-			MultiPlayer.interactable = false;
+			MultiPlayer.interactable = value;
 		}
 		
 		public void MultiPlayerGame2()

@@ -20,6 +20,14 @@ public class UITutorialID : MonoBehaviour
 	private int counter1;
 	private float counter2;
 
+	/// <summary>
+	/// Starts the demo that ID names, Start1 to Start7.
+	/// </summary>
+	void Start()
+	{
+		Invoke("Start" + ID, 0f);
+	}
+
 	public void LoadUniverse(Universe universe)
 	{
 		this.universe = universe;

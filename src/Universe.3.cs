@@ -6,7 +6,7 @@ using UnityEngine;
 using AssemblyCSharp;
 using UnityEngine.UI;
 
-public partial class Universe : MonoBehaviour
+public partial class Universe : MonoBehaviour, IMouseHandler
 {
     public void AddString()
     {
@@ -274,11 +274,14 @@ public partial class Universe : MonoBehaviour
     // part of the mouse event management
     public void MouseDown(Vector2 position)
     {
+        mouseDownPosition = position;
+        mousDragPosition = position;
+        mouseDownTimeStamp = Time.time;
     }
 
     public void MouseDrag(Vector2 position)
     {
-
+        mousDragPosition = position;
     }
 
     public void MouseClickOnUniverse(Vector2 position)
@@ -373,6 +376,21 @@ public partial class Universe : MonoBehaviour
 
     public void MouseUp(Vector2 position)
     {
+        if (avoidMouseUpAfterMouseDown)
+        {
+            return;
+        }
+
+        // As in TouchCamera, a movement under 0.1 world units is a tap, anything longer a box
+        // selection from the press to the release.
+        if ((position - mouseDownPosition).magnitude < 0.1f)
+        {
+            MouseClickOnUniverse(position);
+        }
+        else
+        {
+            MouseSelectedRegion(mouseDownPosition, position);
+        }
     }
 
     #endregion

@@ -127,7 +127,7 @@ public partial class Universe : MonoBehaviour
 
     private bool patrolActive;
 
-    public Vector2 mouseDownPosition;//in pixel
+    public Vector2 mouseDownPosition;//in world coordinates
     public Vector2 mousDragPosition;
 
     float timeLastCheckForWinner = 0f;

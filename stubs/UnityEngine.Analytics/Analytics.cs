@@ -1,0 +1,23 @@
+// Stand-in for Unity Analytics: custom events are written to the log instead of being sent.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.Analytics
+{
+    public enum AnalyticsResult
+    {
+        Ok
+    }
+
+    public static class Analytics
+    {
+        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
+        {
+            string data = eventData == null
+                ? ""
+                : string.Join(", ", eventData.Select(pair => pair.Key + "=" + pair.Value));
+            Debug.Log("Analytics CustomEvent " + customEventName + " {" + data + "}");
+            return AnalyticsResult.Ok;
+        }
+    }
+}
