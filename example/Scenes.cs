@@ -57,7 +57,6 @@ public static class Scenes
         GameObject canvas = Canvas();
         var intro = new GameObject("IntroManager").AddComponent<IntroManager>();
         var tutorialSelector = intro.gameObject.AddComponent<UITutorialSelector>();
-        var tutorialFunctions = intro.gameObject.AddComponent<UITutorialFunctions>();
         intro.GA = ga;
         intro.MusicDontDestroyOnLoad = music.gameObject;
         intro.UniverseCamera = UnityEngine.Camera.main.gameObject;
@@ -100,7 +99,6 @@ public static class Scenes
         Btn(intro.PanelSinglePlayer, "Chapter2", intro.ShowChapter2);
         Btn(intro.PanelSinglePlayer, "Christmas", intro.ShowChristmas);
         Btn(intro.PanelSinglePlayer, "Tutorial", tutorialSelector.StartTutorial);
-        Btn(intro.PanelSinglePlayer, "TutorialDemo", tutorialFunctions.BackToTutorial00);
         Btn(intro.PanelSinglePlayer, "BackFromSinglePlayer", intro.HideSinglePlayer);
 
         intro.PanelViaLactea = Panel(canvas, "PanelViaLactea", "");
@@ -323,6 +321,8 @@ public static class Scenes
         {
             tutorial.Steps[i] = Label(universe.PanelTutorial, "TutorialStep" + i, "TUTORIAL STEP " + i).gameObject;
         }
+        // From the tutorial level the demo scenes follow, with the tutorial music kept alive.
+        Btn(universe.PanelTutorial, "TutorialDemo", universe.PanelTutorial.AddComponent<UITutorialFunctions>().BackToTutorial00);
 
         GameObject debug = Panel(canvas, "PanelDebug", "");
         var comm = debug.AddComponent<UIDebugComm>();

@@ -406,11 +406,11 @@ namespace UnityEngine
         {
             c.isDestroyed = true;
             var b = c as MonoBehaviour;
-            if (b != null)
+            if (!ReferenceEquals(b, null))
             {
                 behaviours.Remove(b);
-                invocations.RemoveAll(i => i.target == b);
-                coroutines.RemoveAll(co => co.owner == b);
+                invocations.RemoveAll(i => ReferenceEquals(i.target, b));
+                coroutines.RemoveAll(co => ReferenceEquals(co.owner, b));
             }
         }
 
@@ -418,6 +418,10 @@ namespace UnityEngine
 
         internal static void AddInvocation(MonoBehaviour target, string method, float delay, float rate)
         {
+            if (target.isDestroyed)
+            {
+                return;
+            }
             invocations.Add(new Invocation { target = target, method = method, due = Time.time + delay, rate = rate });
         }
 
