@@ -120,11 +120,11 @@ public static class Host
         Player.Frame();
     }
 
-    /// <summary>Clicks the Button, or flips the Toggle, on the active object of that name, then runs a frame.</summary>
+    /// <summary>Clicks the Button, or flips the Toggle, on the active object of that name on screen, then runs a frame.</summary>
     public static bool Press(string name)
     {
-        Button button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == name);
-        Toggle toggle = Object.FindObjectsOfType<Toggle>().FirstOrDefault(t => t.gameObject.name == name);
+        Button button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == name && OnScreen(b.transform));
+        Toggle toggle = Object.FindObjectsOfType<Toggle>().FirstOrDefault(t => t.gameObject.name == name && OnScreen(t.transform));
         if (button == null && toggle == null)
         {
             return false;

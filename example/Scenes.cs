@@ -215,6 +215,7 @@ public static class Scenes
         GameObject ga = Analytics();
         new GameObject("EventSystem").AddComponent<EventSystem>();
         Universe universe = BuildUniverse();
+        universe.GA = ga;
         GameObject canvas = universe.UICanvas.gameObject;
 
         Camera camera = universe.universeCamera;

@@ -54,7 +54,7 @@ public abstract class GameTest : IDisposable
     protected static void PlayLevel(Common.Constellation level, string chapter = "Chapter0")
     {
         Host.Start("Intro");
-        Run("wait 0.1", "press PanelIntro", "press SinglePlayer", "press " + chapter, "press " + level, "wait 0.1");
+        Run("wait 0.1", "press PanelIntro", "press SinglePlayer", "press " + chapter, "press " + level, "wait 0.02");
         Assert.Equal("Game", Player.ActiveScene);
     }
 
