@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using GooglePlayGames;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -27,6 +30,9 @@ public abstract class GameTest : IDisposable
         Common.gameToStartSinglePlayer = false;
         Common.constellationToStart = Common.Constellation.CANCER;
         UnityEngine.Random.InitState(7);
+        // The sign-in service keeps its scores in memory for the process: each test starts signed out with none.
+        typeof(PlayGamesPlatform).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Social.Active = (ISocialPlatform)Activator.CreateInstance(typeof(Social).Assembly.GetType("UnityEngine.SocialPlatforms.LocalSocialPlatform"), true);
         Application.logMessageReceived += Record;
     }
 
