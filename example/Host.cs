@@ -155,11 +155,15 @@ public static class Host
         return true;
     }
 
-    /// <summary>The scene, its panels and texts, the solar systems with their suns and swarms, and the PlayerPrefs.</summary>
+    /// <summary>The scene, the camera, its panels and texts, the solar systems with their suns and swarms, and the PlayerPrefs.</summary>
     public static string Show()
     {
         var text = new StringBuilder();
         text.AppendFormat(CultureInfo.InvariantCulture, "scene {0} at {1:F2} s (time scale {2})\n", Player.ActiveScene, Time.time, Time.timeScale);
+        if (Camera.main != null)
+        {
+            text.AppendFormat(CultureInfo.InvariantCulture, "camera at {0}, size {1:F2}\n", (Vector2)Camera.main.transform.position, Camera.main.orthographicSize);
+        }
         text.Append("panels:");
         foreach (Animator panel in Object.FindObjectsOfType<Animator>().Where(a => a.gameObject.name.StartsWith("Panel") && OnScreen(a.transform)))
         {

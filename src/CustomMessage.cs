@@ -55,8 +55,8 @@ public class CustomMessage: MonoBehaviour {
 
                 Title.text = splittedTxt[1];
                 Message.text = splittedTxt[2];
-                Button1.GetComponentInChildren<Text>().text = splittedTxt[3];
-                Button2.GetComponentInChildren<Text>().text = splittedTxt[4];
+                Button1.GetComponentInChildren<Text>(true).text = splittedTxt[3];
+                Button2.GetComponentInChildren<Text>(true).text = splittedTxt[4];
                 DoActionURL = splittedTxt[5];
 
                 // The id is marked read the first time it is shown, so each message id appears
