@@ -1,0 +1,127 @@
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+/// <summary>Jobs 15 to 20: Play Games, multiplayer, ads, analytics and the server message.</summary>
+public class ServiceTests : GameTest
+{
+    private static IntroManager Intro { get { return Object.FindObjectOfType<IntroManager>(); } }
+
+    [Fact]
+    public void PlayGamesSignsInAndOutShowsItsScreensAndRestoresTheLevelReached()
+    {
+        Host.Start("Intro");
+        Run("wait 0.1", "press PanelIntro");
+        Assert.True(Social.localUser.authenticated);
+        Assert.True(Intro.FrameGPGLogged.activeSelf);
+        Assert.False(Intro.FrameGPGNotLogged.activeSelf);
+        Run("press Leaderboard", "press Achievements");
+        Assert.Contains(Log, l => l.StartsWith("GPG ShowLeaderboardUI"));
+        Assert.Contains(Log, l => l.StartsWith("GPG ShowAchievementsUI"));
+
+        Run("press Logout", "wait 1.1");
+        Assert.False(Social.localUser.authenticated);
+        Assert.False(PlayerPrefsManager.GetIsGPGSigned());
+        Assert.True(Intro.FrameGPGNotLogged.activeSelf);
+        Assert.False(Intro.FrameGPGLogged.activeSelf);
+
+        Run("press Login");
+        Assert.True(Social.localUser.authenticated);
+        Assert.True(Intro.FrameGPGLogged.activeSelf);
+
+        // The level reached goes to the leaderboard and comes back from it on a device that lost it.
+        PlayerPrefsManager.SetLastLevelPassed(7);
+        PlayerPrefsManager.DeletePlayerPrefs();
+        Run("scene Intro", "wait 0.1");
+        Assert.Equal(7, PlayerPrefsManager.GetLastLevelPassed());
+    }
+
+    [Fact]
+    public void MultiplayerWaitsForSignInThenAQuickGameLoadsTheGameWithoutALayout()
+    {
+        Host.Start("Intro");
+        Run("wait 0.1", "press PanelIntro", "press Logout", "wait 1.1", "press MultiPlayer");
+        Assert.False(Shown("PanelMultiPlayer"));
+
+        Run("press Login", "press MultiPlayer", "press QuickGame");
+        Assert.True(Shown("PanelMultiPlayerGame"));
+        Run("press Players3", "wait 0.1");
+        Assert.Contains(Log, l => l.StartsWith("GPG CreateQuickGame"));
+        Assert.Equal("Game", Player.ActiveScene);
+        Assert.False(Common.gameToStartSinglePlayer);
+        Assert.Empty(Object.FindObjectsOfType<SolarSystem>());
+    }
+
+    [Fact]
+    public void AnInvitationGameAlsoConnectsAndLoadsTheGame()
+    {
+        Host.Start("Intro");
+        Run("wait 0.1", "press PanelIntro", "press MultiPlayer", "press Invitation", "press Players2", "wait 0.1");
+        Assert.Contains(Log, l => l.StartsWith("GPG CreateWithInvitationScreen"));
+        Assert.Equal("Game", Player.ActiveScene);
+    }
+
+    [Fact]
+    public void ALevelRequestsABannerAndAnInterstitialThatExitShows()
+    {
+        PlayLevel(Common.Constellation.CANCER);
+        Assert.Contains(Log, l => l.StartsWith("AdMob banner") && l.EndsWith("loaded"));
+        Assert.Contains(Log, l => l.StartsWith("AdMob banner") && l.EndsWith("hidden"));
+        Assert.Contains(Log, l => l.StartsWith("AdMob interstitial") && l.EndsWith("loaded"));
+
+        Run("press ButtonMenu", "press Exit", "wait 0.1");
+        Assert.Contains(Log, l => l.StartsWith("AdMob interstitial") && l.EndsWith("shown"));
+        Assert.Contains("GA LogEvent ADS / REQUEST / ADMOB = 1", Log);
+        Assert.Equal("Intro", Player.ActiveScene);
+        Assert.True(Common.LoadLevelMenu == false && Shown("PanelViaLactea"));
+    }
+
+    [Fact]
+    public void ALevelLogsItsScreenAndItsStartEvent()
+    {
+        PlayLevel(Common.Constellation.CANCER);
+        Assert.Contains("GA LogScreen Game CANCER (version 1.0)", Log);
+        Assert.Contains("GA LogEvent LEVEL / START / CANCER = 0", Log);
+        Assert.Contains(Log, l => l.StartsWith("Analytics CustomEvent CANCER") && l.Contains("action=START"));
+    }
+
+    [Fact]
+    public void TheServerMessageShowsOncePerIdAndItsButtonsOpenTheUrlOrClose()
+    {
+        PlayerPrefs.SetInt("LastLevelPassed", 6);
+        Host.Start("Intro");
+        CustomMessage message = Object.FindObjectOfType<CustomMessage>();
+        Run("wait 3.1");
+        Assert.True(message.UI.activeSelf);
+        Assert.Equal("NEW CONSTELLATIONS", message.Title.text);
+        Assert.Equal("OPEN", message.Button1.GetComponentInChildren<Text>().text);
+        Assert.True(PlayerPrefsManager.GetCustomMessageRead("ID1"));
+
+        Run("press MessageButton1");
+        Assert.Contains("Application.OpenURL https://example.org/news", Log);
+        Assert.False(message.UI.activeSelf);
+
+        Run("scene Intro", "wait 3.1");
+        Assert.False(Object.FindObjectOfType<CustomMessage>().UI.activeSelf);
+
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("LastLevelPassed", 6);
+        Run("scene Intro", "wait 3.1", "press MessageButton2");
+        Assert.Contains("GA LogEvent MESSAGE / BUTTON2 /  = 1", Log);
+        Assert.False(Object.FindObjectOfType<CustomMessage>().UI.activeSelf);
+    }
+
+    [Fact]
+    public void NoMessageIsFetchedBeforeLevelSix()
+    {
+        PlayerPrefs.SetInt("LastLevelPassed", 5);
+        Host.Start("Intro");
+        Run("wait 3.1");
+        Assert.DoesNotContain(Log, l => l.StartsWith("SUNW querying server"));
+        Assert.False(Object.FindObjectOfType<CustomMessage>().UI.activeSelf);
+    }
+}
