@@ -783,7 +783,7 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
         isExpanded = true;
         SunSprite.GetComponentInChildren<Animator>().Play("SunExpand");
         SunCorona.GetComponentInChildren<ParticleSystem>().startSize = 2f;
-        Selector.GetComponentInChildren<ParticleSystem>().startSize = 3f;
+        Selector.GetComponentInChildren<ParticleSystem>(true).startSize = 3f;
     }
     /// <summary>
     /// brighten sun

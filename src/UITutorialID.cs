@@ -21,10 +21,12 @@ public class UITutorialID : MonoBehaviour
 	private float counter2;
 
 	/// <summary>
-	/// Starts the demo that ID names, Start1 to Start7.
+	/// Starts the demo that ID names, Start1 to Start7, as part of the tutorial: its AI stays still
+	/// and it posts no achievements.
 	/// </summary>
 	void Start()
 	{
+		Common.isTutorial = true;
 		Invoke("Start" + ID, 0f);
 	}
 

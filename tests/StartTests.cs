@@ -17,6 +17,18 @@ public class StartTests : GameTest
     }
 
     [Fact]
+    public void EverySceneLoadsWithoutAnException()
+    {
+        Host.Start("Splash");
+        foreach (string scene in new[] { "Intro", "Game", "Tutorial00", "Tutorial01", "Tutorial02", "Tutorial03", "Tutorial04", "Tutorial05", "Tutorial06", "Tutorial07" })
+        {
+            Run("scene " + scene, "wait 3");
+            Assert.Equal(scene, Player.ActiveScene);
+        }
+        Assert.Empty(Exceptions);
+    }
+
+    [Fact]
     public void LevelButtonBuildsItsLayoutCountsTheAttemptAndChoosesMusic()
     {
         PlayerPrefs.SetInt("LastLevelPassed", 3);

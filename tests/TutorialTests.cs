@@ -101,5 +101,7 @@ public class TutorialTests : GameTest
         Swarm attack = Assert.Single(Demo.GetSwarms(System(0)));
         Assert.Equal(Common.TypeOfSwarm.ATTACK, attack.GetTypeOfSwarm());
         Assert.Equal(System(1).GetSunByID(0), attack.GetDestinationSun());
+        Assert.True(Common.isTutorial);
+        Assert.Empty(Exceptions);
     }
 }
