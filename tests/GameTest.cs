@@ -82,5 +82,11 @@ public abstract class GameTest : IDisposable
         return animator != null && !animator.currentStateName.EndsWith("Exit");
     }
 
+    /// <summary>The text of the active Text of that name.</summary>
+    protected static string Text(string name)
+    {
+        return Object.FindObjectsOfType<UnityEngine.UI.Text>().Single(t => t.gameObject.name == name).text;
+    }
+
     protected IEnumerable<string> Exceptions { get { return Log.Where(l => l.StartsWith("EXCEPTION") || l.StartsWith("ERROR")); } }
 }

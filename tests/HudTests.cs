@@ -7,11 +7,6 @@ using Object = UnityEngine.Object;
 /// <summary>Job 10, the in-game menu and HUD, and job 11, the camera.</summary>
 public class HudTests : GameTest
 {
-    private static string Text(string name)
-    {
-        return Object.FindObjectsOfType<Text>().Single(t => t.gameObject.name == name).text;
-    }
-
     [Fact]
     public void TheMenuPausesResumesPinsThePowerPanelAndRestarts()
     {

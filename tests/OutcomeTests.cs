@@ -20,8 +20,8 @@ public class OutcomeTests : GameTest
         }
     }
 
-    [Fact]
-    public void BeatingEveryEnemySystemWinsSavesTheNextLevelAndPostsTheResult()
+    /// <summary>Plays the first level and beats its three enemy systems.</summary>
+    private static void WinCancer()
     {
         PlayLevel(Common.Constellation.CANCER);
         Run("wait 2");
@@ -30,7 +30,12 @@ public class OutcomeTests : GameTest
         Defeat(2, 0);
         Defeat(3, 0);
         Run("wait 1.1");
+    }
 
+    [Fact]
+    public void BeatingEveryEnemySystemWinsSavesTheNextLevelAndPostsTheResult()
+    {
+        WinCancer();
         Assert.True(Shown("PanelWin"));
         Assert.False(Shown("PanelLose"));
         Assert.Equal(1, PlayerPrefsManager.GetLastLevelPassed());
@@ -68,12 +73,8 @@ public class OutcomeTests : GameTest
     [Fact]
     public void AWinIsSharedOnFacebookAndTheGameReturnsToTheIntro()
     {
-        PlayLevel(Common.Constellation.CANCER);
-        Run("wait 2");
-        Defeat(1, 0);
-        Defeat(2, 0);
-        Defeat(3, 0);
-        Run("wait 1.1", "press Share", "wait 0.2");
+        WinCancer();
+        Run("press Share", "wait 0.2");
         Assert.Equal("Game", Player.ActiveScene);
         Run("wait 0.2");
 

@@ -7,11 +7,6 @@ using Object = UnityEngine.Object;
 /// <summary>Job 12: the settings are saved and applied.</summary>
 public class SettingsTests : GameTest
 {
-    private static string Text(string name)
-    {
-        return Object.FindObjectsOfType<Text>().Single(t => t.gameObject.name == name).text;
-    }
-
     [Fact]
     public void TheGraphicsLevelSetsTheSunsCoronaAndTheBackground()
     {
