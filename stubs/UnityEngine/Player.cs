@@ -133,7 +133,7 @@ namespace UnityEngine
                 if (b.started && b.isActiveAndEnabled)
                 {
                     Send(b, "OnGUI");
-                    if (b.GetComponent<Camera>() != null && Method(b.GetType(), "OnRenderImage") != null)
+                    if (Method(b.GetType(), "OnRenderImage") != null && b.GetComponent<Camera>() != null)
                     {
                         var screen = new RenderTexture(Screen.width, Screen.height, 24);
                         Call(b, Method(b.GetType(), "OnRenderImage"), new object[] { screen, screen });
