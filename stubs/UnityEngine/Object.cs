@@ -101,7 +101,6 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            isAsset = Player.buildingAssets;
             Transform t = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
             t.owner = this;
             this.components.Add(t);
