@@ -266,8 +266,10 @@ public class Swarm : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, Sys
 		
 		this.typeOfSwarm = type;
 		
-		// Re-initialising a pooled swarm re-enables the one-shot fallback in BackToNearestSun.
+		// Re-initialising a pooled swarm re-enables the one-shot fallback in BackToNearestSun and
+		// the empty swarm's one destroy request.
 		this.backRequested = false;
+		this.destroyAreadyRequested = false;
 		backRequestCounter = 0;
 
 		this.ResetSelector();

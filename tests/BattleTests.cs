@@ -135,6 +135,19 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void AnEmptySwarmGoesBackToThePoolEachTimeItIsUsed()
+    {
+        PlayLevel(Common.Constellation.CANCER);
+        Assert.Equal(0, Sun(0, 1).GetTotalQuantumsInCore());
+        for (int use = 0; use < 2; use++)
+        {
+            Universe.CreateSwarmFromSunToSun(Sun(0, 1), System(0).GetSunByID(0));
+            Run("wait 0.1");
+            Assert.Empty(Swarms(0));
+        }
+    }
+
+    [Fact]
     public void AttacksTakeTheShieldThenTheCoreThenTheEnergy()
     {
         PlayLevel(Common.Constellation.CANCER);
