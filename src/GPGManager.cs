@@ -124,11 +124,12 @@ public class GPGManager : RealTimeMultiplayerListener
     }
 
     /// <summary>
-    /// Returns false during the tutorial or if starting the report throws; otherwise it returns
-    /// true even when the player is not signed in and nothing was sent.
+    /// Returns false during the tutorial, for every achievement but the tutorial's own, or if
+    /// starting the report throws; otherwise it returns true even when the player is not signed in
+    /// and nothing was sent.
     /// </summary>
     public bool PostAchievements(string hashID) {
-        if (Common.isTutorial) {
+        if (Common.isTutorial && hashID != "YOUR_ACHIEVEMENT_ID_TUTORIAL") {
             return false;
         } else {
             try {

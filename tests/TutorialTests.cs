@@ -57,6 +57,19 @@ public class TutorialTests : GameTest
         Run("wait 30");
         Assert.False(Shown("PanelWin") || Shown("PanelLose"));
         Assert.All(Object.FindObjectsOfType<SolarSystem>().Where(s => s.IsAIOwner), s => Assert.Equal(1, s.GetNumberOfSuns()));
+
+        // Three black holes end it with the tutorial's achievement, the only one it reports.
+        for (int system = 1; system <= 3; system++)
+        {
+            SunCore enemy = Sun(system, 0);
+            while (!enemy.GetIsDestroyed())
+            {
+                enemy.SufferQuantumAttack(System(0));
+            }
+        }
+        Run("wait 0.1");
+        Assert.Equal(11, Step());
+        Assert.Equal("GPG ReportProgress YOUR_ACHIEVEMENT_ID_TUTORIAL = 100", Assert.Single(Log, l => l.StartsWith("GPG ReportProgress")));
     }
 
     [Fact]
