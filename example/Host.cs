@@ -16,7 +16,7 @@ public static class Host
 {
     private const int Steps = 10;
 
-    public const string Help = "commands: wait S | tap X Y | drag X1 Y1 X2 Y2 | pinch FROM TO | wheel D | press NAME | scene NAME | show | quit";
+    public const string Help = "commands: wait S | tap X Y | drag X1 Y1 X2 Y2 | pinch FROM TO | pan DX DY | wheel D | press NAME | scene NAME | show | quit";
 
     public static void Start(string scene)
     {
@@ -41,6 +41,7 @@ public static class Host
                 case "tap/2": Tap(new Vector2(Number(words[1]), Number(words[2]))); break;
                 case "drag/4": Drag(new Vector2(Number(words[1]), Number(words[2])), new Vector2(Number(words[3]), Number(words[4]))); break;
                 case "pinch/2": Pinch(Number(words[1]), Number(words[2])); break;
+                case "pan/2": Pan(new Vector2(Number(words[1]), Number(words[2]))); break;
                 case "wheel/1": Input.SetWheel(Number(words[1])); Player.Frame(); break;
                 case "press/1": output.WriteLine(Press(words[1]) ? "pressed " + words[1] : "no active button or toggle named " + words[1]); break;
                 case "scene/1": Player.LoadScene(words[1]); break;
@@ -103,18 +104,30 @@ public static class Host
     /// <summary>Two fingers on a horizontal line through the screen's centre, moving from one distance apart to another.</summary>
     public static void Pinch(float from, float to)
     {
+        TwoFingers(Vector2.zero, from, to);
+    }
+
+    /// <summary>Two fingers a hundred pixels apart about the screen's centre, moving together by the offset.</summary>
+    public static void Pan(Vector2 offset)
+    {
+        TwoFingers(offset, 100f, 100f);
+    }
+
+    /// <summary>Two fingers on a horizontal line, their midpoint moving from the screen's centre by the offset while they go from one distance apart to another.</summary>
+    private static void TwoFingers(Vector2 offset, float from, float to)
+    {
         var centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
-        float previous = from;
+        Vector2 zero = centre - new Vector2(from / 2f, 0f), one = centre + new Vector2(from / 2f, 0f);
         for (int i = 0; i <= Steps; i++)
         {
-            float distance = from + (to - from) * i / Steps;
-            var half = new Vector2(distance / 2f, 0f);
-            var delta = new Vector2((distance - previous) / 2f, 0f);
+            Vector2 middle = centre + offset * i / Steps;
+            var half = new Vector2((from + (to - from) * i / Steps) / 2f, 0f);
             TouchPhase phase = i == 0 ? TouchPhase.Began : TouchPhase.Moved;
-            Input.SetTouches(new Touch { fingerId = 0, position = centre - half, deltaPosition = -delta, phase = phase },
-                             new Touch { fingerId = 1, position = centre + half, deltaPosition = delta, phase = phase });
+            Input.SetTouches(new Touch { fingerId = 0, position = middle - half, deltaPosition = middle - half - zero, phase = phase },
+                             new Touch { fingerId = 1, position = middle + half, deltaPosition = middle + half - one, phase = phase });
             Player.Frame();
-            previous = distance;
+            zero = middle - half;
+            one = middle + half;
         }
         Input.SetTouches();
         Player.Frame();

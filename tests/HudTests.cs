@@ -54,14 +54,7 @@ public class HudTests : GameTest
         Assert.True(camera.orthographicSize > 5f);
 
         Vector2 before = camera.transform.position;
-        for (int i = 1; i <= 5; i++)
-        {
-            var step = new Vector2(10f, 0f);
-            Input.SetTouches(new Touch { fingerId = 0, position = new Vector2(600f + 10f * i, 360f), deltaPosition = step },
-                             new Touch { fingerId = 1, position = new Vector2(700f + 10f * i, 360f), deltaPosition = step });
-            Player.Frame();
-        }
-        Input.SetTouches();
+        Run("pan 100 0");
         Assert.True(camera.transform.position.x < before.x - 0.2f);
 
         Run("press ButtonMenu", "press ResetCamera");
