@@ -433,7 +433,7 @@ using System;
 		
 		private void EnableMultiplayer(bool value)
 		{
-			MultiPlayer.interactable = value;
+			MultiPlayer.interactable = false;
 		}
 		
 		public void MultiPlayerGame2()

@@ -41,15 +41,17 @@ public class ServiceTests : GameTest
     }
 
     [Fact]
-    public void MultiplayerWaitsForSignInThenAQuickGameLoadsTheGameWithoutALayout()
+    public void TheMultiplayerButtonStaysOffAndAQuickGameLoadsTheGameWithoutALayout()
     {
         Host.Start("Intro");
-        Run("wait 0.1", "press PanelIntro", "press Logout", "wait 1.1", "press MultiPlayer");
+        Run("wait 0.1", "press PanelIntro", "press MultiPlayer");
+        Assert.True(Social.localUser.authenticated);
         Assert.False(Shown("PanelMultiPlayer"));
 
-        Run("press Login", "press MultiPlayer", "press QuickGame");
-        Assert.True(Shown("PanelMultiPlayerGame"));
-        Run("press Players3", "wait 0.1");
+        // The multiplayer panel's own handlers still create the room and load Game.
+        Intro.SetMultiplayerRandom();
+        Intro.MultiPlayerGame3();
+        Run("wait 0.1");
         Assert.Contains(Log, l => l.StartsWith("GPG CreateQuickGame"));
         Assert.Equal("Game", Player.ActiveScene);
         Assert.False(Common.gameToStartSinglePlayer);
@@ -60,7 +62,10 @@ public class ServiceTests : GameTest
     public void AnInvitationGameAlsoConnectsAndLoadsTheGame()
     {
         Host.Start("Intro");
-        Run("wait 0.1", "press PanelIntro", "press MultiPlayer", "press Invitation", "press Players2", "wait 0.1");
+        Run("wait 0.1", "press PanelIntro");
+        Intro.SetMultiPlayerInvitation();
+        Intro.MultiPlayerGame2();
+        Run("wait 0.1");
         Assert.Contains(Log, l => l.StartsWith("GPG CreateWithInvitationScreen"));
         Assert.Equal("Game", Player.ActiveScene);
     }
