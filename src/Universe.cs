@@ -289,6 +289,10 @@ public partial class Universe : MonoBehaviour
 
     private void AdMobManager_AdLoaded(object sender, EventArgs e)
     {
+        // AdLoaded is static and raised at each load of the banner: the schedule starts once, for
+        // this universe only.
+        AdMobManager.AdLoaded -= AdMobManager_AdLoaded;
+        ShowBanner1();
     }
 
     private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

@@ -70,13 +70,37 @@ public class ServiceTests : GameTest
         Assert.Equal("Game", Player.ActiveScene);
     }
 
+    /// <summary>What the banner did last: loaded, shown, hidden or destroyed.</summary>
+    private string Banner()
+    {
+        return Log.Last(l => l.StartsWith("AdMob banner")).Split(' ').Last();
+    }
+
     [Fact]
-    public void ALevelRequestsABannerAndAnInterstitialThatExitShows()
+    public void ALevelShowsItsBannerOnItsScheduleAndExitShowsAnInterstitial()
     {
         PlayLevel(Common.Constellation.CANCER);
-        Assert.Contains(Log, l => l.StartsWith("AdMob banner") && l.EndsWith("loaded"));
-        Assert.Contains(Log, l => l.StartsWith("AdMob banner") && l.EndsWith("hidden"));
+        Assert.Equal("hidden", Banner());
         Assert.Contains(Log, l => l.StartsWith("AdMob interstitial") && l.EndsWith("loaded"));
+
+        // Shown once the banner has loaded, for 5 s, then again 90 s after the first show.
+        Run("wait 0.1");
+        Assert.Equal("shown", Banner());
+        Run("wait 5");
+        Assert.Equal("hidden", Banner());
+        Run("wait 84.8");
+        Assert.Equal("hidden", Banner());
+        Run("wait 0.3");
+        Assert.Equal("shown", Banner());
+        Run("wait 5");
+        Assert.Equal("hidden", Banner());
+
+        // A restarted level shows its own banner once: the earlier level's handler is gone.
+        Log.Clear();
+        Run("press ButtonMenu", "press Restart", "wait 0.1");
+        Assert.Single(Log, l => l.StartsWith("AdMob banner") && l.EndsWith("shown"));
+        Run("wait 5");
+        Assert.Equal("hidden", Banner());
 
         Run("press ButtonMenu", "press Exit", "wait 0.1");
         Assert.Contains(Log, l => l.StartsWith("AdMob interstitial") && l.EndsWith("shown"));

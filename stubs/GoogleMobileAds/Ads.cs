@@ -1,5 +1,7 @@
-// Stand-in for the Google Mobile Ads (AdMob) plug-in: ads load at once; showing and hiding log.
+// Stand-in for the Google Mobile Ads (AdMob) plug-in: interstitials load at once, a banner reports its
+// load on the next frame, as after a background load; showing and hiding log.
 using System;
+using System.Collections;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -49,6 +51,7 @@ namespace GoogleMobileAds.Api
         private readonly AdSize mSize;
         private readonly AdPosition mPosition;
         private bool mLoaded;
+        private bool mDestroyed;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
@@ -61,6 +64,17 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
+            AdLoader.Run(Load());
+        }
+
+        /// <summary>Finishes the load on the next frame, after LoadAd has returned, unless the banner was destroyed.</summary>
+        private IEnumerator Load()
+        {
+            yield return null;
+            if (mDestroyed)
+            {
+                yield break;
+            }
             mLoaded = true;
             Debug.Log("AdMob banner " + mAdUnitId + " loaded");
             if (OnAdLoaded != null)
@@ -84,7 +98,25 @@ namespace GoogleMobileAds.Api
         {
             Debug.Log("AdMob banner " + mAdUnitId + " destroyed");
             mLoaded = false;
+            mDestroyed = true;
             OnAdLoaded = null;
+        }
+    }
+
+    /// <summary>The object, kept across scenes, whose coroutines finish the banners' loads.</summary>
+    internal class AdLoader : MonoBehaviour
+    {
+        private static AdLoader instance;
+
+        public static void Run(IEnumerator load)
+        {
+            if (instance == null)
+            {
+                var go = new GameObject("AdMobLoader");
+                DontDestroyOnLoad(go);
+                instance = go.AddComponent<AdLoader>();
+            }
+            instance.StartCoroutine(load);
         }
     }
 
