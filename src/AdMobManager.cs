@@ -88,12 +88,14 @@ public static class AdMobManager
         }
     }
     /// <summary>
-    /// Replaces any earlier interstitial object with a fresh one and starts loading it.
+    /// Destroys any earlier interstitial object, replaces it with a fresh one and starts loading it.
     /// ShowInterstitial depends on this having been called first.
     /// </summary>
     public static void RequestInterstitial()
     {
         string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+        if (AdMobinterstitial != null)
+            AdMobinterstitial.Destroy();
         AdMobinterstitial = new InterstitialAd(adUnitId);
          AdRequest request = new AdRequest.Builder()
         .Build();

@@ -169,6 +169,7 @@ public class GPGManager : RealTimeMultiplayerListener
     public void QuickGame(int numberOfOpponents, int gameType, bool showDefaultWaitingUI)
     {
         this.showDefaultWaitingUI = showDefaultWaitingUI;
+        showingWaitingRoom = false;
         PlayGamesPlatform.Instance.RealTime.CreateQuickGame((uint)numberOfOpponents, (uint)numberOfOpponents, (uint)gameType, this);
     }
 
@@ -624,7 +625,7 @@ public class GPGManager : RealTimeMultiplayerListener
 
     /// <summary>
     /// May fire many times while the room fills; showingWaitingRoom makes the waiting-room UI open
-    /// only once for this instance.
+    /// only once for each quick game.
     /// </summary>
     void RealTimeMultiplayerListener.OnRoomSetupProgress(float percent)
     {
@@ -636,12 +637,11 @@ public class GPGManager : RealTimeMultiplayerListener
     } 
 
     /// <summary>
-    /// The success flag is not forwarded, so subscribers are notified on failed as well as
-    /// successful connections.
+    /// Subscribers are notified only when the room connected; a failed setup is not forwarded.
     /// </summary>
     void RealTimeMultiplayerListener.OnRoomConnected(bool success)
     {
-            if (OnRoomConnected != null)
+            if (success && OnRoomConnected != null)
             {
                 OnRoomConnected();
             }

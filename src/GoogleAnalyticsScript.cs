@@ -28,7 +28,8 @@ public class GoogleAnalyticsScript : MonoBehaviour {
         }
 
         // Unity Analytics
-        string eventName = eventLabel;
+        // Events logged without a label are named after their action.
+        string eventName = string.IsNullOrEmpty(eventLabel) ? eventAction : eventLabel;
         Dictionary<string, object> dict = new Dictionary<string, object>();
         dict.Add("category", eventCategory);
         dict.Add("action", eventAction);

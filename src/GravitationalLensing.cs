@@ -34,6 +34,14 @@ public class GravitationalLensing : MonoBehaviour
 		{
 			DestroyImmediate(_material);
 		}
+		// The render targets are grown again on the next OnRenderImage.
+		if (tempRender != null)
+		{
+			foreach (RenderTexture temp in tempRender)
+				DestroyImmediate(temp);
+			tempRender.Clear();
+			newRenderTexture = true;
+		}
 	}
 
 	// The gameObjects looking for blackholes!
@@ -51,7 +59,7 @@ public class GravitationalLensing : MonoBehaviour
 
 	}
 
-	private bool newRenderTexture = false;
+	private bool newRenderTexture = true;
 
 	// The object adds itself to the array in its start function
 	public void AddBlackHole(GameObject newBlackHole)
@@ -73,8 +81,9 @@ public class GravitationalLensing : MonoBehaviour
 		else
 			planeRadius = radius;
 
-		// if no array is set, or no trigger, return!
+		// if no array is set, or no trigger, pass the image through and return!
 		if (blackHoleObjects.Count == 0) {
+			Graphics.Blit (source, destination);
 			return;
 		}
 

@@ -90,7 +90,8 @@ using System;
 
 			if(timerCheckGPG >= 1){
 				timerCheckGPG = 0;
-				if(!GPGManager.Instance.GetIsAutentichated()){
+				// No failure is reported while a sign-in is still under way.
+				if(!GPGManager.Instance.GetIsAutentichated() && !FrameGPGNotLogged.GetComponent<UIGPGNotLoggedFrame>().HourGlass.activeSelf){
 					OnActivationCompletedCallback(false);
 					PlayerPrefsManager.SetIsGPGSigned(false);
 				}

@@ -47,7 +47,7 @@ using UnityEngine.SceneManagement;
 			if(levelID <= PlayerPrefsManager.GetLastLevelPassed())
 			{
 				Lock.SetActive(false);
-				Lock.GetComponentInParent<Button>().interactable = true;
+				Lock.transform.parent.GetComponentInParent<Button>().interactable = true;
 			}
 			else
 			{

@@ -3,10 +3,10 @@ using UnityEngine.UI;
 
 public class UIGraphicsLevelSelected : UnityEngine.MonoBehaviour {
 
-	static int UpdateCounter;
+	int UpdateCounter;
 
 	/// <summary>
-	/// The label refreshes every tenth Update; the counter is static and shared by all instances.
+	/// The label refreshes every tenth Update; each label keeps its own counter.
 	/// </summary>
 	void Update () {
 

@@ -32,9 +32,9 @@ public class UITimer : MonoBehaviour {
 		UpdateCounter = 0;
 		
 		int minutes = (int)(Common.GameTime / 60);
-		float seconds = (Common.GameTime % 60);
+		int seconds = (int)(Common.GameTime % 60);
 
-        // Seconds are a float, so the 00 format rounds them; 59.6 seconds shows as 60.
+        // Whole seconds, so 59.6 seconds shows as 59.
         textTimer.text = string.Format("{0:00} : {1:00}", minutes, seconds);
 
 	}

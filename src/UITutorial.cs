@@ -148,6 +148,7 @@ public class UITutorial : MonoBehaviour {
 
     void Show11() {
         if(Showed[11]) return;
+        CancelInvoke("HideAll");
         HideAll();
         Steps[11].SetActive(true);
         Showed[11] = true;

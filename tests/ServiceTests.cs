@@ -1,5 +1,6 @@
 using System.Linq;
 using GooglePlayGames;
+using GooglePlayGames.BasicApi.Multiplayer;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
@@ -48,6 +49,11 @@ public class ServiceTests : GameTest
         Assert.True(Social.localUser.authenticated);
         Assert.False(Shown("PanelMultiPlayer"));
 
+        // A room whose setup failed loads nothing.
+        ((RealTimeMultiplayerListener)GPGManager.Instance).OnRoomConnected(false);
+        Run("wait 0.1");
+        Assert.Equal("Intro", Player.ActiveScene);
+
         // The multiplayer panel's own handlers still create the room and load Game.
         Intro.SetMultiplayerRandom();
         Intro.MultiPlayerGame3();
@@ -56,6 +62,14 @@ public class ServiceTests : GameTest
         Assert.Equal("Game", Player.ActiveScene);
         Assert.False(Common.gameToStartSinglePlayer);
         Assert.Empty(Object.FindObjectsOfType<SolarSystem>());
+
+        // Each quick game shows the waiting room.
+        Run("scene Intro", "wait 0.1");
+        Intro.SetMultiplayerRandom();
+        Intro.MultiPlayerGame3();
+        Run("wait 0.1");
+        Assert.Equal("Game", Player.ActiveScene);
+        Assert.Equal(2, Log.Count(l => l == "GPG ShowWaitingRoomUI"));
     }
 
     [Fact]
@@ -141,6 +155,7 @@ public class ServiceTests : GameTest
         PlayerPrefs.SetInt("LastLevelPassed", 6);
         Run("scene Intro", "wait 3.1", "press MessageButton2");
         Assert.Contains("GA LogEvent MESSAGE / BUTTON2 /  = 1", Log);
+        Assert.Contains(Log, l => l.StartsWith("Analytics CustomEvent BUTTON2 {"));
         Assert.False(Object.FindObjectOfType<CustomMessage>().UI.activeSelf);
     }
 

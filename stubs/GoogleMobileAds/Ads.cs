@@ -147,5 +147,11 @@ namespace GoogleMobileAds.Api
             // An interstitial is shown once; another needs a new load.
             mLoaded = false;
         }
+
+        public void Destroy()
+        {
+            Debug.Log("AdMob interstitial " + mAdUnitId + " destroyed");
+            mLoaded = false;
+        }
     }
 }
