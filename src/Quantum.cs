@@ -79,8 +79,9 @@ public class Quantum : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, I
 		}	
 		set{
 			einstenRosenSuspended = value;
-			// Every assignment, even of false, schedules a reset to false 5 seconds later, and
-			// each assignment schedules its own reset.
+			// Every assignment, even of false, schedules a reset to false 5 seconds later, in
+			// place of any reset still pending.
+			CancelInvoke("EinsteinRosenSuspendedReset");
 			Invoke("EinsteinRosenSuspendedReset",5);
 		}}
 
@@ -219,7 +220,8 @@ public class Quantum : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, I
 
 		speed = 1;
 		// A new random velocity is chosen every interval, except while StopMoveQuantumInvoke is
-		// true.
+		// true. The earlier orbit's timer is cancelled first.
+		CancelInvoke("MoveQuantumInOrbit");
 		InvokeRepeating("MoveQuantumInOrbit",0,Common.SECONDS_FOR_NEW_POSITION_FOR_QUANTUM_IN_ORBIT);
 	}
 

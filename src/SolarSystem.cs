@@ -443,11 +443,11 @@ public class SolarSystem : MonoBehaviour, IDisposable, IDisposedProperty
                             quantumController.isInOrbit = false;
                             quantumController.StopMoveQuantumInvoke = true;
                         }
-                    }
 
-                    // Offsets the quantum by up to half the shield's inner radius from its spawn
-                    // point, so quanta do not stack on one spot.
-                    quantum.transform.localPosition += ((Vector3)UnityEngine.Random.insideUnitCircle * Common.SUN_SHIELD_INNER_RADIUS * 0.5f);
+                        // Offsets the quantum by up to half the shield's inner radius from its spawn
+                        // point, so quanta do not stack on one spot.
+                        quantum.transform.localPosition += ((Vector3)UnityEngine.Random.insideUnitCircle * Common.SUN_SHIELD_INNER_RADIUS * 0.5f);
+                    }
 
                     return quantum;
                 }
@@ -583,7 +583,7 @@ public class SolarSystem : MonoBehaviour, IDisposable, IDisposedProperty
 
                             GameObject underMiminumSun = GetLowestCoreEnergyUnderMinimum();
 
-                            if (underMiminumSun != null)
+                            if (underMiminumSun != null && underMiminumSun != sun)
                             {
                                 universe.RemoteMessageMoveFromSunToSun(GetID(), sunCore.GetID(), underMiminumSun.GetComponentInChildren<SunCore>().GetID());
                             }

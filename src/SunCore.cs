@@ -461,11 +461,13 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
     /// <param name="IsInitialShield">to know if this is the shield</param>
     public void AddQuantumToDestination(List<GameObject> destination, bool IsInitialShield)
     {
-        // Adds nothing once the list holds MAXIMUM_QUANTUMS_PER_SUN items. This also returns null
-        // from the pool when it is exhausted, in which case quantum is null.
+        // Adds nothing once the list holds MAXIMUM_QUANTUMS_PER_SUN items, or when the pool
+        // returns nothing.
         if (destination.Count < Common.MAXIMUM_QUANTUMS_PER_SUN)
         {
             GameObject quantum = GenerateNewQuantum();
+            if (quantum == null)
+                return;
             quantum.transform.position = Vector3.zero;
             quantum.transform.parent = gameObject.transform;
             // Quantums are placed at a random point within half the atmosphere radius of the sun.
@@ -486,6 +488,8 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
         if (GetTotalQuantumsInCore() < Common.MAXIMUM_QUANTUMS_PER_SUN)
         {
             GameObject quantum = GenerateNewQuantum();
+            if (quantum == null)
+                return;
             quantum.transform.parent = gameObject.transform;
             quantum.transform.localPosition = UnityEngine.Random.insideUnitCircle * SUN_ATMOSPHERE_RADIUS / 2;
             quantum.GetComponent<Quantum>().SunOwner = gameObject;

@@ -792,38 +792,40 @@ public partial class Universe : MonoBehaviour, IMouseHandler
 
     public void RemoteMessageMoveFromSunToSun(int solarSystemID, int fromSunID, Vector2 newPos)
     {
-        // Unlike the overload above, a missing ID makes GetSolarSystemByID return null, and
-        // GetComponent on it throws before the null check is reached.
-        SolarSystem solarSystem = GetSolarSystemByID(solarSystemID).GetComponent<SolarSystem>();
+        GameObject solarSystem = GetSolarSystemByID(solarSystemID);
         if (solarSystem != null)
         {
-            GameObject sunFromGameObject = solarSystem.GetSunByID(fromSunID);
-            GameObject resultNewSun = CreateSwarmFromSunToNewSun(sunFromGameObject.GetComponentInChildren<SunCore>(), newPos);
+            GameObject sunFromGameObject = solarSystem.GetComponent<SolarSystem>().GetSunByID(fromSunID);
+            if (sunFromGameObject != null)
+            {
+                GameObject resultNewSun = CreateSwarmFromSunToNewSun(sunFromGameObject.GetComponentInChildren<SunCore>(), newPos);
+            }
         }
     }
 
     public void RemoteMessageMoveFromQuantumsToSun(int originSolarSystemID, int destinationSolarSystemID, int toSunID, List<GameObject> quantumsList)
     {
-        // Both system lookups are dereferenced before any check, so an unknown ID throws here. The
-        // later null check on originSolarSystem never catches that case.
-        SolarSystem originSolarSystem = GetSolarSystemByID(originSolarSystemID).GetComponent<SolarSystem>();
-        SolarSystem destinationSolarSystem = GetSolarSystemByID(destinationSolarSystemID).GetComponent<SolarSystem>();
-        GameObject sunToGameObject = destinationSolarSystem.GetSunByID(toSunID);
-        if (originSolarSystem != null && sunToGameObject != null)
+        GameObject originSolarSystem = GetSolarSystemByID(originSolarSystemID);
+        GameObject destinationSolarSystem = GetSolarSystemByID(destinationSolarSystemID);
+        if (originSolarSystem != null && destinationSolarSystem != null)
         {
-            CreateSwarmFromQuantumsToSun(quantumsList, originSolarSystem, sunToGameObject);
+            GameObject sunToGameObject = destinationSolarSystem.GetComponent<SolarSystem>().GetSunByID(toSunID);
+            if (sunToGameObject != null)
+            {
+                CreateSwarmFromQuantumsToSun(quantumsList, originSolarSystem.GetComponent<SolarSystem>(), sunToGameObject);
+            }
         }
     }
 
     public void RemoteMessageMoveFromQuantumsToSunAttack(int originSolarSystemID, int destinationSolarSystemID, int toSunID, List<GameObject> quantumsList)
     {
-        SolarSystem originSolarSystem = GetSolarSystemByID(originSolarSystemID).GetComponent<SolarSystem>();
-        SolarSystem destinationSolarSystem = GetSolarSystemByID(destinationSolarSystemID).GetComponent<SolarSystem>();
-        GameObject sunToGameObject = destinationSolarSystem.GetSunByID(toSunID);
-        // The destination sun is not checked, so a missing toSunID passes null on to SwarmTo.
-        if (originSolarSystem != null)
+        GameObject originSolarSystem = GetSolarSystemByID(originSolarSystemID);
+        GameObject destinationSolarSystem = GetSolarSystemByID(destinationSolarSystemID);
+        if (originSolarSystem != null && destinationSolarSystem != null)
         {
-            CreateSwarmFromQuantumsToSunAttack(quantumsList, originSolarSystem, sunToGameObject);
+            GameObject sunToGameObject = destinationSolarSystem.GetComponent<SolarSystem>().GetSunByID(toSunID);
+            // The destination sun is not checked, so a missing toSunID passes null on to SwarmTo.
+            CreateSwarmFromQuantumsToSunAttack(quantumsList, originSolarSystem.GetComponent<SolarSystem>(), sunToGameObject);
         }
     }
 
@@ -835,9 +837,10 @@ public partial class Universe : MonoBehaviour, IMouseHandler
         {
             GameObject sunFromGameObject = solarSystem1.GetComponent<SolarSystem>().GetSunByID(fromSunID);
             GameObject sunToGameObject = solarSystem2.GetComponent<SolarSystem>().GetSunByID(toSunID);
-            // Sun lookups are not null-checked here, so an unknown fromSunID throws on
-            // GetComponentInChildren.
-            CreateSwarmForSunAttack(sunFromGameObject.GetComponentInChildren<SunCore>(), sunToGameObject);
+            if (sunFromGameObject != null)
+            {
+                CreateSwarmForSunAttack(sunFromGameObject.GetComponentInChildren<SunCore>(), sunToGameObject);
+            }
         }
     }
 
@@ -893,15 +896,11 @@ public partial class Universe : MonoBehaviour, IMouseHandler
             }
         }
 
-        // Guards the division, since numberOfSuns is zero whenever the total is zero from having
-        // no live systems. A live system with a negative counter could still leave a positive
-        // total alongside other systems.
-        if (totalCounter > 0)
+        // Guards the division: with no live systems the field keeps its previous value.
+        if (numberOfSuns > 0)
         {
-            // Integer division truncates: a total of 7 over 2 systems gives 3, not 3.5. The field
-            // keeps its previous value when every counter is zero, so the method can return a
-            // stale mean rather than 0.
-            mediumAttackCounter = totalCounter / numberOfSuns;
+            // A total of 7 over 2 systems gives 3.5.
+            mediumAttackCounter = (float)totalCounter / numberOfSuns;
         }
 
         return mediumAttackCounter;

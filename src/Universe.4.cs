@@ -50,18 +50,20 @@ public partial class Universe : MonoBehaviour
 		}
 		bool foundLevelWinner = false;
 		bool foundLevelLoser = true;
+		bool foundLevelEnemy = false;
 
-		// foundLevelWinner ends up as the ownership of the last listed system that still has
-		// attackable suns. foundLevelLoser stays true only if no player-owned system has any
-		// attackable suns.
+		// foundLevelWinner is true only if a player-owned system and no other system still has
+		// attackable suns, whatever their order. foundLevelLoser stays true only if no
+		// player-owned system has any attackable suns.
 		foreach( GameObject SS in SolarSystems) {
 			if (SS != null && SS.GetComponent<SolarSystem>().GetNumberOfAttackableSuns() > 0 ){
 				if (SS.GetComponent<SolarSystem>().IsPlayerOwner ){
 					foundLevelLoser = false;
-					foundLevelWinner = true;
+					foundLevelWinner = !foundLevelEnemy;
 				}
 				else{
 					foundLevelWinner = false;
+					foundLevelEnemy = true;
 				}
 			}
 		}	
