@@ -31,10 +31,10 @@ public class UITimer : MonoBehaviour {
 
 		UpdateCounter = 0;
 		
-		int minutes = (int)(Common.GameTime / 60);
-		int seconds = (int)(Common.GameTime % 60);
+		int minutes = (int)(Mathf.Round(Common.GameTime) / 60);
+		float seconds = (Mathf.Round(Common.GameTime) % 60);
 
-        // Whole seconds, so 59.6 seconds shows as 59.
+        // The time is rounded to whole seconds first, so 59.6 seconds shows as 01 : 00.
         textTimer.text = string.Format("{0:00} : {1:00}", minutes, seconds);
 
 	}
