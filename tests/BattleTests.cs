@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Jobs 4 to 7: suns and quanta, the player's input, swarms and fights, the AI.</summary>
+/// <summary>Suns and quanta, the player's input, swarms and fights, the AI.</summary>
 public class BattleTests : GameTest
 {
     private static int Selected(int system)

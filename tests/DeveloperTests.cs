@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 21, the developer tools, and job 22, the scenery.</summary>
+/// <summary>The developer tools and the scenery.</summary>
 public class DeveloperTests : GameTest
 {
     private static void Slide(string name, float value)

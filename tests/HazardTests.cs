@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 8: magnetars and Einstein-Rosen bridges.</summary>
+/// <summary>Magnetars and Einstein-Rosen bridges.</summary>
 public class HazardTests : GameTest
 {
     private static int QuantaAlive()

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 10, the in-game menu and HUD, and job 11, the camera.</summary>
+/// <summary>The in-game menu and HUD, and the camera.</summary>
 public class HudTests : GameTest
 {
     [Fact]

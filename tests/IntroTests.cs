@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 2: the intro menu.</summary>
+/// <summary>The intro menu.</summary>
 public class IntroTests : GameTest
 {
     private static Level LevelButton(Common.Constellation level)

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 9, win or lose, and job 17, sharing a win.</summary>
+/// <summary>Win or lose, and sharing a win.</summary>
 public class OutcomeTests : GameTest
 {
     /// <summary>Wears a system's suns down the way arriving attack quanta do, until each is destroyed.</summary>

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Jobs 15 to 20: Play Games, multiplayer, ads, analytics and the server message.</summary>
+/// <summary>Play Games, multiplayer, ads, analytics and the server message.</summary>
 public class ServiceTests : GameTest
 {
     private static IntroManager Intro { get { return Object.FindObjectOfType<IntroManager>(); } }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 12: the settings are saved and applied.</summary>
+/// <summary>The settings are saved and applied.</summary>
 public class SettingsTests : GameTest
 {
     [Fact]

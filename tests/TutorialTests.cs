@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 13, the tutorial level, and job 14, the demo scenes that follow it.</summary>
+/// <summary>The tutorial level and the demo scenes that follow it.</summary>
 public class TutorialTests : GameTest
 {
     private static int Step()
