@@ -254,7 +254,7 @@ public class Quantum : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, I
 	private void UpdateOrbiting(){
 		// This holds the position before this frame's step, so a quantum leaving the band can be
 		// put back.
-		var collapseSunPosition= cacheTransform.position;
+		var previousPosition= cacheTransform.position;
 		
 		
 		cacheTransform.position = (Vector2)cacheTransform.position + randomDisplacementVector * UnityEngine.Time.deltaTime * speed ;
@@ -281,7 +281,7 @@ public class Quantum : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, I
 					|| orbitingMagnitude> SUN_SHIELD_OUTER_RADIUS
 					)
 				{
-					cacheTransform.position=collapseSunPosition;
+					cacheTransform.position=previousPosition;
 					randomDisplacementVector= -randomDisplacementVector;
 
 				}

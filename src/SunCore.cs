@@ -44,7 +44,7 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
     public event OnSunBoomHandler OnSunBoom;
     public event OnSunDestroyedHandler OnSunDestroyed;
     public float BlackHoleRotatingSpeedDegreesPerSecond = 15f;
-    private Vector3 v;
+    private Vector3 rotationOffset;
     private bool forTutorial = false;
     private float CheckIfCoreIsFullTimer = 0f;
     private bool isAttackable;
@@ -225,9 +225,9 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
         {
         }
 
-        // v is the offset from blackHoleCenterOfRotation. It is used both for black hole orbits
-        // and for rotating suns, and each rotation step in Update rotates it further.
-        v = transform.position - blackHoleCenterOfRotation;
+        // rotationOffset is the offset from blackHoleCenterOfRotation. It is used both for black hole
+        // orbits and for rotating suns, and each rotation step in Update rotates it further.
+        rotationOffset = transform.position - blackHoleCenterOfRotation;
 
         SunRotatingSpeedDegreesPerSecond = UnityEngine.Random.Range(3f, 5f);
         // Range(-1, 1) with ints returns -1 or 0, so the direction is reversed half the time.
@@ -237,7 +237,7 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
         }
         // Dividing by the orbit radius keeps the linear speed similar whatever the distance. If
         // the sun sits exactly on the centre, this divides by zero.
-        SunRotatingSpeedDegreesPerSecond = SunRotatingSpeedDegreesPerSecond / v.magnitude;
+        SunRotatingSpeedDegreesPerSecond = SunRotatingSpeedDegreesPerSecond / rotationOffset.magnitude;
 
         NumberOfQuantumsPerSwarm = (int)Common.MAXIMUM_QUANTUM_PER_SWARM;
 
@@ -284,15 +284,15 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
 
         if (IsBlackHole && IsRotatingBlackHole && blackHoleIsActive)
         {
-            v = Quaternion.AngleAxis(BlackHoleRotatingSpeedDegreesPerSecond * Time.deltaTime, Vector3.forward) * v;
-            transform.position = blackHoleCenterOfRotation + v;
+            rotationOffset = Quaternion.AngleAxis(BlackHoleRotatingSpeedDegreesPerSecond * Time.deltaTime, Vector3.forward) * rotationOffset;
+            transform.position = blackHoleCenterOfRotation + rotationOffset;
         }
 
         // The rotating sun moves the sun object, not this transform, around SunCenterOfRotation.
         if (IsRotatingSunRotating)
         {
-            v = Quaternion.AngleAxis(SunRotatingSpeedDegreesPerSecond * Time.deltaTime, Vector3.forward) * v;
-            sun.transform.position = SunCenterOfRotation + v;
+            rotationOffset = Quaternion.AngleAxis(SunRotatingSpeedDegreesPerSecond * Time.deltaTime, Vector3.forward) * rotationOffset;
+            sun.transform.position = SunCenterOfRotation + rotationOffset;
         }
     }
 
@@ -405,8 +405,8 @@ public class SunCore : MonoBehaviour, IDisposable, IDisposedProperty
             if (isExpanded)
             {
                 //the fuller the core, the longer the delay before the next quantum
-                float a = Common.MAXIMUM_QUANTUMS_PER_SUN - GetTotalQuantumsInCore();
-                quantumGenerationSpeed = Mathf.Clamp((60.0f / Common.NUMBER_OF_QUANTUM_GENERATION_PER_MINUTE) - ((a) / Common.MAXIMUM_QUANTUMS_PER_SUN), 1f, 2f);
+                float emptySlots = Common.MAXIMUM_QUANTUMS_PER_SUN - GetTotalQuantumsInCore();
+                quantumGenerationSpeed = Mathf.Clamp((60.0f / Common.NUMBER_OF_QUANTUM_GENERATION_PER_MINUTE) - ((emptySlots) / Common.MAXIMUM_QUANTUMS_PER_SUN), 1f, 2f);
                 timerForQuantumCreation = quantumGenerationSpeed;
             }
             Invoke("IncreaseCoreQuantum", timerForQuantumCreation);

@@ -199,8 +199,8 @@ public partial class Universe : MonoBehaviour
 		foreach( var Q in GetComponentsInChildren < Quantum >( ) ) {
 			if( (Q != null) && Q.isActiveAndEnabled ) {
 				if( ( Q.quantumStatus == Quantum.MovementType.SWARMING ) || (Random.Range(0f, 1f) < 0.5f) ) {
-					float T = ( ( float ) 2 ) * ( ( position - Q.GetPosition( ) ).magnitude / 10f );
-					Q.SetDestroyTimer( T );
+					float delay = ( ( float ) 2 ) * ( ( position - Q.GetPosition( ) ).magnitude / 10f );
+					Q.SetDestroyTimer( delay );
 				}
 				
 			}

@@ -44,16 +44,16 @@ public partial class Universe : MonoBehaviour, IMouseHandler
         magnetar.GetComponent<Magnetar>().Init(this, position, pulseDuration);
     }
 
-    public GameObject AddSolarSystem(int model, Vector2 homeSunPosition, bool isPlayerOwner, bool isAIOwner, bool foo, bool forTutorial = false,  bool rotatingSun = false, bool expandableSun = false)
+    public GameObject AddSolarSystem(int model, Vector2 homeSunPosition, bool isPlayerOwner, bool isAIOwner, bool skipInit, bool forTutorial = false,  bool rotatingSun = false, bool expandableSun = false)
     {
         GameObject solarSystem = Common.CreateGameObject(Common.GameObjectType.SOLARSYSTEM, this);
         // Registered before Init so the list already holds it if Init or its handlers look it up.
         SolarSystems.Add(solarSystem);
         solarSystem.transform.parent = gameObject.transform;
 
-        // When foo is true the object is only registered and parented. It gets no Init and no
+        // When skipInit is true the object is only registered and parented. It gets no Init and no
         // destroy/boom handlers, so those events are never observed for it.
-        if (!foo)
+        if (!skipInit)
         {
 
             solarSystem.GetComponent<SolarSystem>().Init(this, model, homeSunPosition, isPlayerOwner, isAIOwner, forTutorial, rotatingSun, expandableSun);
@@ -157,8 +157,8 @@ public partial class Universe : MonoBehaviour, IMouseHandler
         {
             if (SolarSystems[i] != null)
             {
-                GameObject sunCore = SolarSystems[i];
-                SolarSystem solarSystemScript = sunCore.GetComponentInChildren<SolarSystem>();
+                GameObject solarSystem = SolarSystems[i];
+                SolarSystem solarSystemScript = solarSystem.GetComponentInChildren<SolarSystem>();
                 totalSuns += solarSystemScript.GetNumberOfSuns();
             }
         }
@@ -337,31 +337,31 @@ public partial class Universe : MonoBehaviour, IMouseHandler
     public void MouseSelectedRegion(Vector2 cornerPosition1, Vector2 cornerPosition2)
     {
         ResetQuantumsSelectors();
-        Vector2 topLeftPosition = Vector2.zero, bottomRightPosition = Vector2.zero;
+        Vector2 bottomLeftPosition = Vector2.zero, topRightPosition = Vector2.zero;
         //Find bottom left of selector box based on two corners.
         if (cornerPosition1.x < cornerPosition2.x)
         {
-            topLeftPosition.x = cornerPosition1.x;
+            bottomLeftPosition.x = cornerPosition1.x;
         }
         else
         {
-            topLeftPosition.x = cornerPosition2.x;
+            bottomLeftPosition.x = cornerPosition2.x;
         }
 
         // These ternaries recompute the x set by the if/else above, so the if/else has no effect
-        // on the result. "topLeft" is really the min corner and "bottomRight" the max corner.
-        topLeftPosition.x = cornerPosition1.x < cornerPosition2.x ? cornerPosition1.x : cornerPosition2.x;
-        topLeftPosition.y = cornerPosition1.y < cornerPosition2.y ? cornerPosition1.y : cornerPosition2.y;
+        // on the result.
+        bottomLeftPosition.x = cornerPosition1.x < cornerPosition2.x ? cornerPosition1.x : cornerPosition2.x;
+        bottomLeftPosition.y = cornerPosition1.y < cornerPosition2.y ? cornerPosition1.y : cornerPosition2.y;
 
         //Find top right of selector box based on two corners.
-        bottomRightPosition.x = cornerPosition1.x > cornerPosition2.x ? cornerPosition1.x : cornerPosition2.x;
-        bottomRightPosition.y = cornerPosition1.y > cornerPosition2.y ? cornerPosition1.y : cornerPosition2.y;
+        topRightPosition.x = cornerPosition1.x > cornerPosition2.x ? cornerPosition1.x : cornerPosition2.x;
+        topRightPosition.y = cornerPosition1.y > cornerPosition2.y ? cornerPosition1.y : cornerPosition2.y;
 
         foreach (Quantum quantum in GetComponentsInChildren<Quantum>())
         {
             // Quanta still carrying their initial shield can never be box-selected.
             if (quantum != null && quantum.GetSolarSystem() != null && quantum.GetSolarSystem().IsPlayerOwner && !quantum.IsInitialShield)
-                if (Common.IsPointInsideBounds(quantum.gameObject, topLeftPosition, bottomRightPosition) || forceSelectionForFirstSwarmInTutorial)
+                if (Common.IsPointInsideBounds(quantum.gameObject, bottomLeftPosition, topRightPosition) || forceSelectionForFirstSwarmInTutorial)
                 {
                     quantum.ActivateSelector();
                 }
@@ -664,7 +664,7 @@ public partial class Universe : MonoBehaviour, IMouseHandler
         GameObject sunHighestReferece = null;
         // Starts at 0 with a strict comparison, so suns with no quanta are never picked, and the
         // result is null when all are empty. Ties keep the first sun in list order.
-        float sunCoreLowestEnergyReference = 0;
+        float sunCoreHighestEnergyReference = 0;
 
         foreach (GameObject sun in solarSystem.ListOfSuns)
         {
@@ -672,9 +672,9 @@ public partial class Universe : MonoBehaviour, IMouseHandler
             {
                 float sunCoreEnergy = sun.GetComponentInChildren<SunCore>().GetTotalQuantumsInCore();
 
-                if (sunCoreEnergy > sunCoreLowestEnergyReference)
+                if (sunCoreEnergy > sunCoreHighestEnergyReference)
                 {
-                    sunCoreLowestEnergyReference = sunCoreEnergy;
+                    sunCoreHighestEnergyReference = sunCoreEnergy;
                     sunHighestReferece = sun;
                 }
             }
@@ -883,24 +883,23 @@ public partial class Universe : MonoBehaviour, IMouseHandler
     public float GetMediumAttackCounter()
     {
 
-        int numberOfSuns = 0;
+        int numberOfSolarSystems = 0;
         int totalCounter = 0;
         for (int i = 0; i < SolarSystems.Count; i++)
         {
             GameObject solarSystem = SolarSystems[i];
             if (solarSystem != null)
             {
-                // Counts live solar systems, not suns, despite the variable name.
-                numberOfSuns++;
+                numberOfSolarSystems++;
                 totalCounter += solarSystem.GetComponentInChildren<SolarSystem>().attackCounter;
             }
         }
 
         // Guards the division: with no live systems the field keeps its previous value.
-        if (numberOfSuns > 0)
+        if (numberOfSolarSystems > 0)
         {
             // A total of 7 over 2 systems gives 3.5.
-            mediumAttackCounter = (float)totalCounter / numberOfSuns;
+            mediumAttackCounter = (float)totalCounter / numberOfSolarSystems;
         }
 
         return mediumAttackCounter;
