@@ -515,7 +515,7 @@ public class Quantum : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, I
 	}
 	public Vector2 GetPosition()
 	{
-		return (Vector2)this.transform.position;
+		return this.transform.position;
 	}
 
 	public void SetDestroyTimer(float delay)

@@ -697,8 +697,8 @@ public class SolarSystem : MonoBehaviour, IDisposable, IDisposedProperty
             {
                 if (swarm != null && swarm.GetSolarSystem() != this && swarm.GetDestinationSun() != null && swarm.GetDestinationSun().GetComponentInChildren<SunCore>() == sunCore)
                 {
-                    enemySwarmPosition = ((Swarm)(swarm.GetComponent<Swarm>())).GetPosition();
-                    swarmPower = ((Swarm)(swarm.GetComponent<Swarm>())).GetTotalQuantums();
+                    enemySwarmPosition = swarm.GetComponent<Swarm>().GetPosition();
+                    swarmPower = swarm.GetComponent<Swarm>().GetTotalQuantums();
                     return true;
                 }
             }

@@ -295,7 +295,7 @@ public class Swarm : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, Sys
 			this.SetSunForAddOrAttack(destination);
 		}
 
-		this.SwarmTo((Vector2)destination.transform.position);
+		this.SwarmTo(destination.transform.position);
 	}
 
 	public void SwarmTo(GameObject destination, Common.TypeOfSwarm type)

@@ -153,12 +153,12 @@ public class TouchCamera : MonoBehaviour {
 
 				guiMouseDownDone = true;
 				// This needs universeScript set in Start; if universe is null, this line throws.
-				guiMouseDownPosition = (Vector2) universeScript.universeCamera.ScreenToWorldPoint (touchPosition);
+				guiMouseDownPosition = universeScript.universeCamera.ScreenToWorldPoint (touchPosition);
 				guiMouseDragPosition = guiMouseDownPosition;
 			}
 
 			else {
-				guiMouseDragPosition = (Vector2) universeScript.universeCamera.ScreenToWorldPoint (touchPosition);
+				guiMouseDragPosition = universeScript.universeCamera.ScreenToWorldPoint (touchPosition);
 				universeScript.mousDragPosition = guiMouseDragPosition;
 			}
 

@@ -102,8 +102,8 @@ public class UITutorialID : MonoBehaviour
 		// Twelve drag points, 0.1 s apart. Point 12 is (0.2, 1.4).
 		if (counter1 < 13)
 		{
-			float xx = -1.0f + ((float)counter1 )/10.0f;
-			float yy = -1.0f + ((float)counter1 * 2.0f)/10.0f;
+			float xx = -1.0f + counter1/10.0f;
+			float yy = -1.0f + (counter1 * 2.0f)/10.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start2_1_1", 0.1f);				
 		}
@@ -167,8 +167,8 @@ public class UITutorialID : MonoBehaviour
 		if (counter1 <= 10)
 		{
 			// Point 10 is (-3, -1), which matches the MouseUp position.
-			float xx = 3.0f - ((float)(counter1 * 3))/5.0f;
-			float yy = 1.0f - ((float)(counter1 ))/5.0f;
+			float xx = 3.0f - (counter1 * 3)/5.0f;
+			float yy = 1.0f - counter1/5.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start3_1_1", 0.1f);				
 		}
@@ -239,8 +239,8 @@ public class UITutorialID : MonoBehaviour
 		if (counter1 <= 10)
 		{
 			// Point 10 is (4, 1), which matches the MouseUp position.
-			float xx = -2.0f + ((float)(counter1 * 3))/5.0f;
-			float yy = -1.0f + ((float)(counter1 ))/5.0f;
+			float xx = -2.0f + (counter1 * 3)/5.0f;
+			float yy = -1.0f + counter1/5.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start4_1_1", 0.1f);				
 		}
@@ -276,8 +276,8 @@ public class UITutorialID : MonoBehaviour
 		if (counter1 <= 10)
 		{
 			// Point 10 is (2, 5), which matches the MouseUp position.
-			float xx = -2.0f + ((float)(counter1 * 2))/5.0f;
-			float yy = -1.0f + ((float)(counter1 * 3))/5.0f;
+			float xx = -2.0f + (counter1 * 2)/5.0f;
+			float yy = -1.0f + (counter1 * 3)/5.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start4_4_1", 0.1f);				
 		}
@@ -343,8 +343,8 @@ public class UITutorialID : MonoBehaviour
 		if (counter1 < 10)
 		{
 			// The last point is counter 9, at (0.8, 0.8). The release then happens at (3, 3).
-			float xx = -1.0f + ((float)counter1 )/5.0f;
-			float yy = -1.0f + ((float)counter1 )/5.0f;
+			float xx = -1.0f + counter1/5.0f;
+			float yy = -1.0f + counter1/5.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start5_1_1", 0.1f);				
 		}
@@ -382,9 +382,9 @@ public class UITutorialID : MonoBehaviour
 		++counter1;
 		if (counter1 < 10)
 		{
-			float xx = -1.0f + ((float)counter1)/5.0f;
+			float xx = -1.0f + counter1/5.0f;
 			// The last point is (0.8, 2.6). The release is at (1, 3).
-			float yy = -1.0f + ((float)counter1 * 2)/5.0f;
+			float yy = -1.0f + (counter1 * 2)/5.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start5_4_1", 0.1f);				
 		}
@@ -445,8 +445,8 @@ public class UITutorialID : MonoBehaviour
 		if (counter1 < 10)
 		{
 			// The last point is (0.8, -1.2). The release is at (1, 1).
-			float xx = -1.0f + ((float)counter1 )/5.0f;
-			float yy = -3.0f + ((float)counter1 )/5.0f;
+			float xx = -1.0f + counter1/5.0f;
+			float yy = -3.0f + counter1/5.0f;
 			universe.MouseDrag(new Vector2(xx, yy));
 			Invoke("Start6_1_1", 0.1f);				
 		}

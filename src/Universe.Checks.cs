@@ -110,9 +110,9 @@ public partial class Universe : MonoBehaviour
 				foreach( var Q in GetComponentsInChildren < Quantum >( ) ) {
 					if( (Q != null) && Q.isActiveAndEnabled && (Q.quantumStatus == Quantum.MovementType.SWARMING) && !Q.EinstenRosenSuspended ) {
 						Vector2 output;
-						if( item.ContainsPoint( ( Vector2 )( Q.gameObject.transform.position ), out output ) ) {
+						if( item.ContainsPoint( Q.gameObject.transform.position, out output ) ) {
 							Q.EinstenRosenSuspended = true;
-							Q.transform.position = ( Vector3 )( output + 0.5f * Random.insideUnitCircle );
+							Q.transform.position = output + 0.5f * Random.insideUnitCircle;
 						}
 					}
 				}
@@ -137,7 +137,7 @@ public partial class Universe : MonoBehaviour
 					foreach( var Q in GetComponentsInChildren < Quantum >( ) ) {
 						// Any active quantum inside an active black hole collapses into it. A
 						// non-player quantum also sends its swarm back to the nearest sun.
-						if( (Q != null) && Q.isActiveAndEnabled && item.ContainsPoint( ( Vector2 )( Q.gameObject.transform.position ) ) ) {
+						if( (Q != null) && Q.isActiveAndEnabled && item.ContainsPoint( Q.gameObject.transform.position ) ) {
 							Q.CollapseToAndDie( item.gameObject );
 							if( (Q != null) && !Q.GetSolarSystem( ).IsPlayerOwner && (Q.swarm != null) ) {
 								Q.swarm.BackToNearestSun( );
@@ -156,9 +156,9 @@ public partial class Universe : MonoBehaviour
 	/// </summary>
 	private void SunDestroyed(SolarSystem solarSystem, GameObject sun)
 	{
-		Vector2 position = ( Vector2 )sun.GetComponentInChildren < SunCore >( ).GetCurrentPosition( );
+		Vector2 position = sun.GetComponentInChildren < SunCore >( ).GetCurrentPosition( );
 		
-		solarSystem.sunDestroy.transform.position = ( Vector3 )position;
+		solarSystem.sunDestroy.transform.position = position;
 		solarSystem.sunDestroy.GetComponent < Animator >( ).Play( "SunBoom" );						
 		PlaySunDestroyed();		
 
@@ -183,7 +183,7 @@ public partial class Universe : MonoBehaviour
 	private void SunBoomEffect( SolarSystem solarSystem, Vector2 position )
 	{
 		if( solarSystem.sunBoom != null ) {
-			solarSystem.sunBoom.transform.position = ( Vector3 )( position );
+			solarSystem.sunBoom.transform.position = position;
 			solarSystem.sunBoom.GetComponent < Animator >( ).Play( "SunBoom" );
 			PlaySunBoom( );
 		}
@@ -199,7 +199,7 @@ public partial class Universe : MonoBehaviour
 		foreach( var Q in GetComponentsInChildren < Quantum >( ) ) {
 			if( (Q != null) && Q.isActiveAndEnabled ) {
 				if( ( Q.quantumStatus == Quantum.MovementType.SWARMING ) || (Random.Range(0f, 1f) < 0.5f) ) {
-					float delay = ( ( float ) 2 ) * ( ( position - Q.GetPosition( ) ).magnitude / 10f );
+					float delay = 2f * ( ( position - Q.GetPosition( ) ).magnitude / 10f );
 					Q.SetDestroyTimer( delay );
 				}
 				

@@ -106,7 +106,7 @@ public partial class Universe : MonoBehaviour {
 
 		  // A negative value cannot meet either threshold above, so this block never overlaps with
 		  // them.
-		  if ((int)Common.constellationToStart < (int)0)
+		  if ((int)Common.constellationToStart < 0)
 		    {
 		      UniverseBackground.sprite = Resources.Load<Sprite>("Backgrounds/nebula3");
 		      UniverseBackground.color = new Color(1f,1f,1f,.5f);
