@@ -484,8 +484,7 @@ public class FacebookInit : MonoBehaviour
 
     string ReplaceSpace(string val)
     {
-        String ret = val.Replace(" ", "%20");
-        return ret;
+        return val.Replace(" ", "%20");
     }
 
     void OnInitComplete()

@@ -32,8 +32,6 @@ using UnityEngine.SceneManagement;
 				Lock.GetComponent<Animator>().speed = 0.5f + UnityEngine.Random.value;
 			}
 
-			string n = name;
-
 			UpdateLock();
 		}
 

@@ -364,7 +364,7 @@ public class Quantum : MonoBehaviour, IDisposedProperty, IEventHandlerRemover, I
 		if(sun==null)
 			return;
 		// Throws if the sun has no SunCore child.
-		int result=sun.GetComponentInChildren<SunCore>().SufferQuantumAttack(solarSystem);
+		sun.GetComponentInChildren<SunCore>().SufferQuantumAttack(solarSystem);
 		DestroyQuantum();
 	}
 	private void UpdateSwarm()

@@ -164,11 +164,7 @@ public class SolarSystem : MonoBehaviour, IDisposable, IDisposedProperty
     /// </summary>
     public int GetTotalQuantumsInSolarSystem()
     {
-        int result = 0;
-
-        result = GetTotalQuantumsInCore();
-
-        return result;
+        return GetTotalQuantumsInCore();
     }
 
     /// <summary>

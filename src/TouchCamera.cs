@@ -164,9 +164,6 @@ public class TouchCamera : MonoBehaviour {
 
 		} else if (guiMouseDownDone) {
 			
-			// No touch is active here, so touchPosition is zero and pos is never used afterwards.
-			Vector3 pos = universeScript.universeCamera.ScreenToWorldPoint (touchPosition);
-
 			// A movement under 0.1 world units counts as a tap rather than a region selection.
 			if ((guiMouseDownPosition - guiMouseDragPosition).magnitude < 0.1f) {
 				Debug.Log ("SUNW distance = " + (guiMouseDownPosition - guiMouseDragPosition).magnitude.ToString ());

@@ -227,9 +227,6 @@ public partial class Universe : MonoBehaviour, IMouseHandler
 
     public void CreateSwarmForSunAttack(SunCore origin, GameObject enemySun)
     {
-        // The count is read but not used: the swarm size comes from NumberOfQuantumsPerSwarm.
-        int quantumForAttack = origin.GetTotalQuantumsInCore();
-
         GameObject swarmCreated = origin.GetSolarSystem().SwarmPool.Spawn();
         swarmCreated.GetComponent<Swarm>().InitWithValue(
             origin.GetCoreQuantumList(),
@@ -798,7 +795,7 @@ public partial class Universe : MonoBehaviour, IMouseHandler
             GameObject sunFromGameObject = solarSystem.GetComponent<SolarSystem>().GetSunByID(fromSunID);
             if (sunFromGameObject != null)
             {
-                GameObject resultNewSun = CreateSwarmFromSunToNewSun(sunFromGameObject.GetComponentInChildren<SunCore>(), newPos);
+                CreateSwarmFromSunToNewSun(sunFromGameObject.GetComponentInChildren<SunCore>(), newPos);
             }
         }
     }

@@ -243,8 +243,6 @@ public partial class Universe : MonoBehaviour
 
         System.AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
-        var aux = GetComponentsInChildren<Magnetar>();
-
         AdMobManager.RequestBanner(false);
 
         AdMobManager.RequestInterstitial();

@@ -10,6 +10,5 @@ class Chapter : MonoBehaviour
 
     public void ChapterStart()
     {
-        Chapter chapter = gameObject.GetComponentInChildren<Chapter>();
     }
 }
