@@ -517,9 +517,9 @@ public class UITutorialID : MonoBehaviour
 		Item3.SetActive(true);
 		Item4.SetActive(true);
 		
-		// The camera size starts at 6. Each tick subtracts 0.1 and slides Item3 and Item4 5 px
-		// apart diagonally until the size drops below 4; Start7_2 then runs it back up past 6.
-		counter2 = 6.0f;
+		// The camera size starts at its default, 6. Each tick subtracts 0.1 and slides Item3 and Item4
+		// 5 px apart diagonally until the size drops below 4; Start7_2 then runs it back up past 6.
+		counter2 = Common.ORTO_SIZE_DEFAULT;
 		Invoke("Start7_1_1", 0.1f);		
 	}
 	
@@ -546,7 +546,7 @@ public class UITutorialID : MonoBehaviour
 		Vector2 deltaPosition = new Vector2(-5, 5);
 		Item3.GetComponent<RectTransform>().anchoredPosition -= deltaPosition;
 		Item4.GetComponent<RectTransform>().anchoredPosition += deltaPosition;
-		if (counter2 <= 6.0f)
+		if (counter2 <= Common.ORTO_SIZE_DEFAULT)
 		{
 			Camera cam = FindObjectOfType<Camera>();
 			cam.orthographicSize = counter2;
